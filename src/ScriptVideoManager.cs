@@ -26,8 +26,7 @@ public class ScriptVideoManager : MonoBehaviour {
 
 	public void StartVideoRecording(){
 		urlShare = string.Empty;
-		// A handler is added on every start, so after n recordings one upload calls
-		// UploadDidComplete n times.
+		Everyplay.SharedInstance.UploadDidComplete -= UploadDidComplete;
 		Everyplay.SharedInstance.UploadDidComplete += UploadDidComplete;
 		// Recording is skipped where Everyplay is unsupported, but the handler is still attached.
 		if(Everyplay.IsSupported()){
@@ -49,6 +48,7 @@ public class ScriptVideoManager : MonoBehaviour {
 
 	public void PauseVideoRecording(Notification notification){
 		if(Everyplay.IsRecording()){
+			Everyplay.PauseRecording();
 		}
 	}
 
@@ -59,7 +59,7 @@ public class ScriptVideoManager : MonoBehaviour {
 	}
 
 	public void StopVideoRecording(){
-		NotificationCenter.DefaultCenter().PostNotification(new Notification(this, "event_btn_escuchar", string.Empty));
+		NotificationCenter.DefaultCenter().PostNotification(new Notification(this, "StopVideoRecordingNot", string.Empty));
 	}
 
 	public void PlayLastRecording(){
