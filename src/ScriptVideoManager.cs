@@ -24,6 +24,10 @@ public class ScriptVideoManager : MonoBehaviour {
 	
 	}
 
+	void OnDestroy () {
+		Everyplay.SharedInstance.UploadDidComplete -= UploadDidComplete;
+	}
+
 	public void StartVideoRecording(){
 		urlShare = string.Empty;
 		Everyplay.SharedInstance.UploadDidComplete -= UploadDidComplete;

@@ -23,6 +23,7 @@ namespace UnityEngine {
 		}
 
 		public static void Load (string level) {
+			foreach (MonoBehaviour script in scripts()) Call(script, "OnDestroy", null);
 			foreach (GameObject gameObject in objects) gameObject.destroyed = true;
 			objects.Clear();
 			scheduled.Clear();

@@ -112,7 +112,10 @@ public class GameTests {
 
 	[Fact]
 	public void ASecondRecordingIsSharedOnceThroughWhatsApp () {
+		ScriptVideoManager unloaded = (ScriptVideoManager)Scenes.Find("ScriptVideoManager");
 		run("ScriptVideoManager.StartVideoRecording", "ScriptVideoManager.StopVideoRecording", "ScriptVideoManager.OnAcceptShare", "ScriptVideoManager.OnCancelShareWhats");
+		string unloadedUrl = unloaded.urlShare;
+		Scenes.Load("SceneGame");
 		string[] lines = run("post StartVideoRecordingNot", "wait 1", "ScriptVideoManager.StopVideoRecording");
 		Assert.Contains("[1.0] DialogShare active", lines);
 		Assert.False(InputController.inputON);
@@ -122,6 +125,7 @@ public class GameTests {
 		string url = ((ScriptVideoManager)Scenes.Find("ScriptVideoManager")).urlShare;
 		Assert.Contains("[1.0] OpenURL whatsapp://send?text=" + WebUtility.UrlEncode(url), run("ScriptVideoManager.OnAcceptShareWhats"));
 		Assert.True(InputController.inputON);
+		Assert.Equal(unloadedUrl, unloaded.urlShare);
 	}
 
 	[Fact]
